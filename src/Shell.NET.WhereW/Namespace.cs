@@ -1,0 +1,9 @@
+namespace Shell.NET.WhereW
+{
+    /// <summary>
+    /// Namespace documentation.
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

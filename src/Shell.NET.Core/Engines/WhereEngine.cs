@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Text.RegularExpressions;
+
+namespace Shell.NET.Core.Engines
+{
+    public class WhereEngine : ScannerEngine
+    {
+        // Finds the directories and files whose names match include patterns and no exclude pattern
+
+        public delegate void FoundDirectory(string name);
+        public delegate void FoundFile(string name);
+        public event FoundDirectory OnFoundDirectory;
+        public event FoundFile OnFoundFile;
+
+        private List<Regex> m_include;
+        private List<Regex> m_exclude;
+
+        public void DoWhere(string baseDirectory, string include, string exclude)
+        {
+            m_include = ParsePatterns(include);
+            m_exclude = ParsePatterns(exclude);
+            Scan(baseDirectory);
+        }
+
+        private void Scan(string directory)
+        {
+            ReportCurrentFile(directory);
+            foreach (string subdirectory in Directory.GetDirectories(directory))
+            {
+                if (m_stopRequested)
+                    return;
+                string name = Path.GetFileName(subdirectory);
+                if (Matches(m_exclude, name))
+                    continue;
+                if ((m_include.Count == 0 || Matches(m_include, name)) && OnFoundDirectory != null)
+                    OnFoundDirectory(subdirectory);
+                Scan(subdirectory);
+            }
+            foreach (string file in Directory.GetFiles(directory))
+            {
+                if (m_stopRequested)
+                    return;
+                string name = Path.GetFileName(file);
+                if ((m_include.Count == 0 || Matches(m_include, name)) && !Matches(m_exclude, name) && OnFoundFile != null)
+                    OnFoundFile(file);
+            }
+        }
+
+        private static List<Regex> ParsePatterns(string patterns)
+        {
+            // Patterns separated by ';', with the wildcards '*' and '?', matching a whole name in any case
+            List<Regex> list = new List<Regex>();
+            foreach (string pattern in patterns.Split(';'))
+            {
+                if (pattern.Trim().Length == 0)
+                    continue;
+                string regex = Regex.Escape(pattern.Trim()).Replace(@"\*", ".*").Replace(@"\?", ".");
+                list.Add(new Regex("^" + regex + "$", RegexOptions.IgnoreCase));
+            }
+            return list;
+        }
+
+        private static bool Matches(List<Regex> patterns, string name)
+        {
+            foreach (Regex pattern in patterns)
+                if (pattern.IsMatch(name))
+                    return true;
+            return false;
+        }
+    }
+}

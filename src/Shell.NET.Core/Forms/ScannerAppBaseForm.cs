@@ -62,13 +62,6 @@ namespace Shell.NET.Core.Forms
             this.m_pnlOptionsFooter = new System.Windows.Forms.Panel();
             this.m_selnCulture = new LR.Windows.Forms.CultureSelector();
             this.m_lblCurrentFile = new System.Windows.Forms.Label();
-            this.m_tabHeader.SuspendLayout();
-            this.m_tabMain.SuspendLayout();
-            this.m_pnlMainFooter.SuspendLayout();
-            this.m_pnlStartStop.SuspendLayout();
-            this.m_tabOptions.SuspendLayout();
-            this.m_pnlOptionsFooter.SuspendLayout();
-            this.SuspendLayout();
             // 
             // m_listResults
             // 
@@ -131,13 +124,6 @@ namespace Shell.NET.Core.Forms
             this.Controls.Add(this.m_tabHeader);
             this.Load += new System.EventHandler(this.OnFormLoad);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnFormClosing);
-            this.m_tabHeader.ResumeLayout(false);
-            this.m_tabMain.ResumeLayout(false);
-            this.m_pnlMainFooter.ResumeLayout(false);
-            this.m_pnlStartStop.ResumeLayout(false);
-            this.m_tabOptions.ResumeLayout(false);
-            this.m_pnlOptionsFooter.ResumeLayout(false);
-            this.ResumeLayout(false);
         }
         #region Events handling
 

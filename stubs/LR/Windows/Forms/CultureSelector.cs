@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -19,10 +18,10 @@ namespace LR.Windows.Forms
 
         public CultureSelector()
         {
-            Assembly program = typeof(CultureSelector).Assembly;
+            string satellite = typeof(CultureSelector).Assembly.GetName().Name + ".resources.dll";
             m_cultures.Add("en");
-            foreach (string dir in Directory.GetDirectories(Path.GetDirectoryName(program.Location)))
-                if (File.Exists(Path.Combine(dir, program.GetName().Name + ".resources.dll")))
+            foreach (string dir in Directory.GetDirectories(AppDomain.CurrentDomain.BaseDirectory))
+                if (File.Exists(Path.Combine(dir, satellite)))
                     m_cultures.Add(Path.GetFileName(dir));
             foreach (string name in m_cultures)
                 m_combo.Items.Add(new CultureInfo(name).NativeName);

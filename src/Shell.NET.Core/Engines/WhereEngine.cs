@@ -33,7 +33,7 @@ namespace Shell.NET.Core.Engines
                 string name = Path.GetFileName(subdirectory);
                 if (Matches(m_exclude, name))
                     continue;
-                if ((m_include.Count == 0 || Matches(m_include, name)) && OnFoundDirectory != null)
+                if (Included(name) && OnFoundDirectory != null)
                     OnFoundDirectory(subdirectory);
                 Scan(subdirectory);
             }
@@ -42,7 +42,7 @@ namespace Shell.NET.Core.Engines
                 if (m_stopRequested)
                     return;
                 string name = Path.GetFileName(file);
-                if ((m_include.Count == 0 || Matches(m_include, name)) && !Matches(m_exclude, name) && OnFoundFile != null)
+                if (Included(name) && !Matches(m_exclude, name) && OnFoundFile != null)
                     OnFoundFile(file);
             }
         }
@@ -51,14 +51,21 @@ namespace Shell.NET.Core.Engines
         {
             // Patterns separated by ';', with the wildcards '*' and '?', matching a whole name in any case
             List<Regex> list = new List<Regex>();
-            foreach (string pattern in patterns.Split(';'))
+            foreach (string part in patterns.Split(';'))
             {
-                if (pattern.Trim().Length == 0)
+                string pattern = part.Trim();
+                if (pattern.Length == 0)
                     continue;
-                string regex = Regex.Escape(pattern.Trim()).Replace(@"\*", ".*").Replace(@"\?", ".");
+                string regex = Regex.Escape(pattern).Replace(@"\*", ".*").Replace(@"\?", ".");
                 list.Add(new Regex("^" + regex + "$", RegexOptions.IgnoreCase));
             }
             return list;
+        }
+
+        private bool Included(string name)
+        {
+            // An empty include list matches every name
+            return m_include.Count == 0 || Matches(m_include, name);
         }
 
         private static bool Matches(List<Regex> patterns, string name)

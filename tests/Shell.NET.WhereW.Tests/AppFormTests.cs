@@ -5,6 +5,7 @@ using System.Linq;
 using Thread = System.Threading.Thread;
 using System.Windows.Forms;
 using LR.App;
+using Shell.NET.Core.Engines;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -95,6 +96,13 @@ namespace Shell.NET.WhereW.Tests
                 Assert.Equal("", form.Search("", "", m_dir));
                 Assert.True(form.SearchShown);
             }
+            // A stopped engine searches in full when it is started again
+            WhereEngine engine = new WhereEngine();
+            int found = 0;
+            engine.OnFoundFile += name => found++;
+            engine.Stop();
+            engine.DoWhere(m_dir, "*.cs", "");
+            Assert.Equal(2, found);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -20,6 +21,7 @@ namespace Shell.NET.Core.Engines
         {
             m_include = ParsePatterns(include);
             m_exclude = ParsePatterns(exclude);
+            m_stopRequested = false;
             Scan(baseDirectory);
         }
 
@@ -35,7 +37,14 @@ namespace Shell.NET.Core.Engines
                     continue;
                 if (Included(name) && OnFoundDirectory != null)
                     OnFoundDirectory(subdirectory);
-                Scan(subdirectory);
+                try
+                {
+                    // A folder that may not be listed is left out, and the search goes on
+                    Scan(subdirectory);
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
             }
             foreach (string file in Directory.GetFiles(directory))
             {
